@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DownloadSource = App.Licensing.SocialLink;
 using Newtonsoft.Json;
 
 namespace App.Licensing

@@ -3,21 +3,22 @@ namespace App.Licensing
     internal enum MergeMode
     {
         /// <summary>
-        /// None is zero, the default for unset fields.
+        /// Registry is zero, the fallback store and the default for unset fields.
         /// </summary>
-        None,
-        Append,
-        Replace,
-        Merge
+        Registry,
+        ZtDownloader,
+        LegacySettings,
+        LegacyIni
     }
 
     /// <summary>
-    /// Declaration order sets values, so Lowest (0) compares below Highest (4).
+    /// Declaration order sets values, so Lowest (0) compares below Highest (4). Each value indexes
+    /// AppConstants.LanguageNames; EnUs (1) is the default culture.
     /// </summary>
     internal enum Priority
     {
         Lowest,
-        Low,
+        EnUs,
         Medium,
         High,
         Highest

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Resources;
+using NewsItem = App.Licensing.RawFeedItem;
 
 namespace App.Licensing;
 

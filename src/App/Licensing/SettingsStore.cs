@@ -82,10 +82,10 @@ namespace App.Licensing
                     return;
                 }
 
-                AppState.MainWindow.LoginTextBox.Text = lastId;
+                AppState.MainWindow.usernameBox.Text = lastId;
                 // Putting the caret after the last character of the ID lets the user keep typing
                 // at the end.
-                AppState.MainWindow.LoginTextBox.SelectionStart = lastId.Length;
+                AppState.MainWindow.usernameBox.SelectionStart = lastId.Length;
             }));
         }
 
@@ -123,7 +123,7 @@ namespace App.Licensing
                 return;
             }
 
-            SaveUserId(AppState.MainWindow.LoginTextBox.Text);
+            SaveUserId(AppState.MainWindow.usernameBox.Text);
         }
 
         /// <summary>
@@ -145,8 +145,8 @@ namespace App.Licensing
                             return;
                         }
 
-                        AppState.MainWindow.LoginTextBox.Text = userId;
-                        AppState.MainWindow.LoginTextBox.CaretIndex = userId.Length;
+                        AppState.MainWindow.usernameBox.Text = userId;
+                        AppState.MainWindow.usernameBox.CaretIndex = userId.Length;
                     }));
                 }
                 else if (AppState.MuVersion == ResourceStrings.GetString091())

@@ -256,7 +256,7 @@ namespace LauncherPro.Views.Antilag
             // The id store gets the raw text, while both username boxes get the text with quotes
             // trimmed.
             SettingsStore.SaveUserId(FirstAddressBox.Text);
-            AppState.MainWindow.tbUsername.Text = FileHelper.TrimQuotes(FirstAddressBox.Text);
+            AppState.MainWindow.usernameBox.Text = FileHelper.TrimQuotes(FirstAddressBox.Text);
             AppState.OptionsWindow.tbUsername.Text = FileHelper.TrimQuotes(FirstAddressBox.Text);
 
             // Saving closes the dialog. Unsaved edits are only kept in memory until then; the
