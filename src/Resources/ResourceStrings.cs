@@ -54,6 +54,7 @@ namespace Resources
         public static string GetSlideCacheFileFormat() => Get(nameof(GetSlideCacheFileFormat));
         public static string InitialStatusValue() => Get(nameof(InitialStatusValue));
         public static string KeyValueSeparator() => Get(nameof(KeyValueSeparator));
+        public static string LicenseEndpoint() => Get(nameof(LicenseEndpoint));
         public static string LineNumberMinimumMessage() => Get(nameof(LineNumberMinimumMessage));
         public static string LineNumberParameter() => Get(nameof(LineNumberParameter));
         public static string LineNumberRangeFormat() => Get(nameof(LineNumberRangeFormat));
@@ -64,6 +65,7 @@ namespace Resources
         public static string PercentFormat() => Get(nameof(PercentFormat));
         public static string PercentStatusFormat() => Get(nameof(PercentStatusFormat));
         public static string SectionSuffix() => Get(nameof(SectionSuffix));
+        public static string SecureConfigKey() => Get(nameof(SecureConfigKey));
         public static string StatusKey() => Get(nameof(StatusKey));
         public static string TrayIconLogPrefix() => Get(nameof(TrayIconLogPrefix));
         public static string TrayIconLogTitle() => Get(nameof(TrayIconLogTitle));

@@ -61,9 +61,9 @@ namespace App.Licensing
         }
         private static void OnDownloadProgress(UpdateFile file, DownloadProgressChangedEventArgs e)
         {
-            var receivedMb = ToMegabytes(e.BytesReceived);
-            var totalMb = ToMegabytes(e.TotalBytesToReceive);
-            var speed = GetSpeed(e.BytesReceived);
+            var receivedMb = TransferMath.BytesToMegabytes(e.BytesReceived);
+            var totalMb = TransferMath.BytesToMegabytes(e.TotalBytesToReceive);
+            var speed = TransferMath.KilobytesPerSecond(e.BytesReceived, downloadTimer);
             ProgressReporter.SetStatusMessage("aaq.aar", file.RelativePath, receivedMb.ToString("aas") + "aat", totalMb.ToString("aas") + "aat", speed.ToString("aau") + "aaz.ab");
             ProgressReporter.SetProgressBar(e.ProgressPercentage);
             ProgressReporter.SetUpdateProgress(GetOverallProgress(e.BytesReceived));
@@ -75,7 +75,7 @@ namespace App.Licensing
             {
                 Logger.LogError("av.aau.aaw", "aax.aay" + file.RelativePath, error);
                 ErrorReporter.LogWarning("av.aau.aax", "aax.aay" + file.RelativePath + "ash" + error.Message);
-                DeleteFile(tempPath);
+                FileHelper.DeleteFileSafe(tempPath);
                 MoveNext();
                 return;
             }
@@ -115,7 +115,7 @@ namespace App.Licensing
             }
             finally
             {
-                DeleteFile(archivePath);
+                FileHelper.DeleteFileSafe(archivePath);
             }
         }
         private static void MoveNext()
