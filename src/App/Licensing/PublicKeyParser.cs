@@ -33,7 +33,8 @@ namespace App.Licensing
             int offset = 0;
             ReadHeader(der, ref offset, SequenceTag);
             // The algorithm identifier is skipped whole.
-            offset += ReadHeader(der, ref offset, SequenceTag);
+            int algorithmLength = ReadHeader(der, ref offset, SequenceTag);
+            offset += algorithmLength;
             ReadHeader(der, ref offset, BitStringTag);
             // The bit string starts with its count of unused bits, always zero for a key.
             offset++;
