@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Licensing;
 using Newtonsoft.Json;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace LauncherPro.Tests
@@ -15,7 +16,7 @@ namespace LauncherPro.Tests
             { ""title"": ""Undated"", ""link"": ""/news/3"" } ] }";
 
         [Fact]
-        public void FeedItemsAreFilteredSortedCutAndLinked()
+        public async Task FeedItemsAreFilteredSortedCutAndLinked()
         {
             AppState.License = new LicenseResult
             {
@@ -24,7 +25,7 @@ namespace LauncherPro.Tests
             };
             using Responder responder = new Responder("http://127.0.0.1:5088/", Reply);
 
-            List<FeedItem> items = FeedClient.FetchFeedAsync(LauncherSettings2.UrlFeedRss, "news", 2).GetAwaiter().GetResult();
+            List<FeedItem> items = await FeedClient.FetchFeedAsync(LauncherSettings2.UrlFeedRss, "news", 2);
 
             Assert.Equal(new[] { "https://127.0.0.1/news/2", "http://127.0.0.1:5088/forum/news/1" }, items.Select(item => item.Url));
             Assert.Contains("source=127.0.0.1%3A5088", responder.FirstRequest().Request.Url.Query);
@@ -33,9 +34,9 @@ namespace LauncherPro.Tests
         [Theory]
         [InlineData("", "news")]
         [InlineData("http://127.0.0.1:5088/forum", " ")]
-        public void BlankSourceOrCategoryGivesNoItems(string source, string category)
+        public async Task BlankSourceOrCategoryGivesNoItems(string source, string category)
         {
-            Assert.Empty(FeedClient.FetchFeedAsync(source, category).GetAwaiter().GetResult());
+            Assert.Empty(await FeedClient.FetchFeedAsync(source, category));
         }
     }
 }

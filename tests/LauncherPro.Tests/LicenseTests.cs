@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using App.Licensing;
 using Resources;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace LauncherPro.Tests
@@ -60,12 +61,12 @@ namespace LauncherPro.Tests
         }
 
         [Fact]
-        public void LicenceServerStandInRefuses()
+        public async Task LicenceServerStandInRefuses()
         {
             HttpListener server = LicenseServer.Program.Start(LicensePrefix);
             try
             {
-                LicenseResult result = LicenseChecker2.CheckAsync("AB12CD", ResourceStrings.GetString1045()).GetAwaiter().GetResult();
+                LicenseResult result = await LicenseChecker2.CheckAsync("AB12CD", ResourceStrings.GetString1045());
 
                 Assert.False(result.Valido);
                 Assert.Equal(LicenseServer.Program.RefusalReason, result.ErrorReason);
@@ -77,13 +78,13 @@ namespace LauncherPro.Tests
         }
 
         [Fact]
-        public void ReplyWithoutAValidSignatureIsRefused()
+        public async Task ReplyWithoutAValidSignatureIsRefused()
         {
             string reply = "{\"success\":true,\"valido\":true,\"active\":1,\"status\":\"active\",\"diasRestantes\":30,"
                 + "\"signature\":{\"payload\":\"AB12CD\",\"value\":\"" + Convert.ToBase64String(new byte[256]) + "\"}}";
             using (Responder responder = new Responder(LicensePrefix, reply))
             {
-                LicenseResult result = LicenseChecker2.CheckAsync("AB12CD", "key").GetAwaiter().GetResult();
+                LicenseResult result = await LicenseChecker2.CheckAsync("AB12CD", "key");
 
                 Assert.False(result.Valido);
                 Assert.Equal("active", result.Status);
@@ -92,9 +93,9 @@ namespace LauncherPro.Tests
         }
 
         [Fact]
-        public void UnreachableServerGivesAResultWithAReason()
+        public async Task UnreachableServerGivesAResultWithAReason()
         {
-            LicenseResult result = LicenseChecker2.CheckAsync("AB12CD", "key").GetAwaiter().GetResult();
+            LicenseResult result = await LicenseChecker2.CheckAsync("AB12CD", "key");
 
             Assert.False(result.Valido);
             Assert.False(string.IsNullOrWhiteSpace(result.ErrorReason));
