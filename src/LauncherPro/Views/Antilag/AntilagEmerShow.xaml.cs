@@ -137,8 +137,8 @@ public partial class AntilagEmerShow : Window
         _sizeFive = ini.GetValue(ResourceStrings.GetString076(), ResourceStrings.GetString088());
 
         // When the key is present, the font pickers are enabled unless the stored value equals
-        // GetString010(). When the key is missing, the pickers are bound but always disabled, and
-        // SixthCheck itself is disabled later only by BindCheckBox, which is not called for it.
+        // GetString010(). When the key is missing, the pickers are bound but disabled, and
+        // SixthCheck is disabled like every check box whose key is missing.
         if (IsFilled(_sixthValue))
         {
             SixthCheck.IsChecked = _sixthValue == ResourceStrings.GetString056();
@@ -150,6 +150,7 @@ public partial class AntilagEmerShow : Window
         }
         else
         {
+            SixthCheck.IsEnabled = false;
             BindFontSelections();
             SetFontControlsEnabled(false);
         }
@@ -273,7 +274,8 @@ public partial class AntilagEmerShow : Window
     {
         try
         {
-            System.Diagnostics.Process.Start(ResourceStrings.GetString034());
+            System.Diagnostics.Process.Start(
+                new System.Diagnostics.ProcessStartInfo(ResourceStrings.GetString034()) { UseShellExecute = true });
         }
         catch
         {
@@ -447,8 +449,8 @@ public partial class AntilagEmerShow : Window
     /// <summary>
     /// Turns a stored size into an index in the size lists, which hold 10 through 25 in steps of
     /// one, so index = size - 10: "14" gives 4 and "25" gives 15. Text that does not parse gives
-    /// defaultIndex 5, the entry for 10 + 5 = 15. A number outside 10..25 gives an index outside
-    /// the list, such as -2 for 8.
+    /// defaultIndex 5, the entry for 10 + 5 = 15. A number outside 10..25 gives -1, no selection,
+    /// so the stored size is left as it is on save.
     /// </summary>
     private static int FontSizeIndexOfString(string value, int defaultIndex = 5)
     {
@@ -457,7 +459,7 @@ public partial class AntilagEmerShow : Window
             return defaultIndex;
         }
 
-        return size - 10;
+        return size >= 10 && size <= 25 ? size - 10 : -1;
     }
 
     /// <summary>

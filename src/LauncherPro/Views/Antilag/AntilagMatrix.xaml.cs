@@ -360,7 +360,7 @@ namespace LauncherPro.Views.Antilag
         /// </summary>
         private void LbUpdateClick(object sender, MouseButtonEventArgs e)
         {
-            try { System.Diagnostics.Process.Start(ResourceStrings.GetString034()); } catch { }
+            try { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(ResourceStrings.GetString034()) { UseShellExecute = true }); } catch { }
         }
 
         private void TextBoxSelectAll(object sender, RoutedEventArgs e)
