@@ -750,7 +750,7 @@ namespace LauncherPro.Views
             // five links.
             if (_bannerIndex < links.Length)
             {
-                try { Process.Start(new ProcessStartInfo(links[_bannerIndex]) { UseShellExecute = true }); } catch { }
+                OpenUrl(links[_bannerIndex]);
             }
         }
 
