@@ -546,7 +546,7 @@ namespace App.Licensing
         /// <summary>
         /// Returns the culture name for the given language value.
         /// </summary>
-        public static string LanguageNameOf(Priority language)
+        public static string LanguageNameOf(LauncherLanguage language)
         {
             // Any enum value outside LanguageNames, including undefined values produced by a cast,
             // returns the fallback culture instead of throwing.
@@ -563,11 +563,11 @@ namespace App.Licensing
         /// </summary>
         public static string LanguageNameByIndex(int index)
         {
-            // Integers that are not defined members of Priority return the fallback without
-            // indexing the array.
-            if (global::System.Enum.IsDefined(typeof(Priority), index))
+            // Integers that are not defined members of LauncherLanguage return the fallback
+            // without indexing the array.
+            if (global::System.Enum.IsDefined(typeof(LauncherLanguage), index))
             {
-                return LanguageNameOf((Priority)index);
+                return LanguageNameOf((LauncherLanguage)index);
             }
             return Resources.ResourceStrings.GetString257();
         }
@@ -576,7 +576,7 @@ namespace App.Licensing
         /// Parses a culture name string (case-insensitive) and returns the enum value.
         /// Defaults to EnUs if the string is not recognized.
         /// </summary>
-        public static Priority LanguageFromName(string name)
+        public static LauncherLanguage LanguageFromName(string name)
         {
             // The first matching entry wins. A null or unknown name matches nothing and yields
             // EnUs.
@@ -584,10 +584,10 @@ namespace App.Licensing
             {
                 if (string.Equals(AppConstants.LanguageNames[i], name, global::System.StringComparison.OrdinalIgnoreCase))
                 {
-                    return (Priority)i;
+                    return (LauncherLanguage)i;
                 }
             }
-            return Priority.EnUs;
+            return LauncherLanguage.EnUs;
         }
 
         /// <summary>

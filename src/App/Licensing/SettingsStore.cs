@@ -23,27 +23,27 @@ namespace App.Licensing
         /// <summary>
         /// Resolves the active settings store used by the launcher.
         /// </summary>
-        public static MergeMode DetectConfigSource()
+        public static ConfigSource DetectConfigSource()
         {
             // The first match wins, so the marker file is checked before the settings file. A
             // folder that has both is always treated as ZtDownloader.
             if (File.Exists(Path.Combine(AppState.BaseDirectory, ResourceStrings.GetString013())))
             {
-                return MergeMode.ZtDownloader;
+                return ConfigSource.ZtDownloader;
             }
             // LegacySettings is tested before LegacyIni. A settings file that contains both lines
             // resolves to LegacySettings.
             if (FileHelper.FileContainsLine(AppState.SettingsPath, ResourceStrings.GetString799()))
             {
-                return MergeMode.LegacySettings;
+                return ConfigSource.LegacySettings;
             }
             if (FileHelper.FileContainsLine(AppState.SettingsPath, ResourceStrings.GetString800()))
             {
-                return MergeMode.LegacyIni;
+                return ConfigSource.LegacyIni;
             }
 
             // This is the fallback when no marker file exists and neither settings line is found.
-            return MergeMode.Registry;
+            return ConfigSource.Registry;
         }
 
         /// <summary>
@@ -631,8 +631,8 @@ namespace App.Licensing
             }
 
             IniFile settings = new IniFile(AppState.SettingsPath);
-            MergeMode store = DetectConfigSource();
-            if (store == MergeMode.LegacySettings)
+            ConfigSource store = DetectConfigSource();
+            if (store == ConfigSource.LegacySettings)
             {
                 string methodValue = string.IsNullOrWhiteSpace(userId)
                     ? string.Empty
@@ -645,7 +645,7 @@ namespace App.Licensing
                 return;
             }
 
-            if (store == MergeMode.LegacyIni)
+            if (store == ConfigSource.LegacyIni)
             {
                 string iniUserId = string.IsNullOrWhiteSpace(userId)
                     ? string.Empty

@@ -109,7 +109,7 @@ namespace LauncherPro.Views
 
             if (LauncherSettings2.AtivarTranslation == 1)
             {
-                AppState.CultureInfoLang = AppState.LanguageNameOf((Priority)LanguageComboBox.SelectedIndex);
+                AppState.CultureInfoLang = AppState.LanguageNameOf((LauncherLanguage)LanguageComboBox.SelectedIndex);
                 AppState.MainWindow.RefreshLocalizedText();
             }
 

@@ -1,6 +1,6 @@
 namespace App.Licensing
 {
-    internal enum MergeMode
+    internal enum ConfigSource
     {
         /// <summary>
         /// Registry is zero, the fallback store and the default for unset fields.
@@ -15,7 +15,7 @@ namespace App.Licensing
     /// Declaration order sets values, so Lowest (0) compares below Highest (4). Each value indexes
     /// AppConstants.LanguageNames; EnUs (1) is the default culture.
     /// </summary>
-    internal enum Priority
+    internal enum LauncherLanguage
     {
         Lowest,
         EnUs,
