@@ -10,11 +10,11 @@ namespace LauncherPro.Tests
         public void TextsFollowTheLanguageAndFallBack()
         {
             AppState.CultureInfoLang = ResourceStrings.GetString264();
-            Assert.Equal(ResourceStrings.GetString265(), LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableOne, ResourceStrings.GetString258()));
+            Assert.Equal(ResourceStrings.GetString265(), LocalizedStrings.GetLocalizedText(LocalizedStrings.MessageTexts, ResourceStrings.GetString258()));
 
             AppState.CultureInfoLang = "xx-XX";
-            Assert.Equal(ResourceStrings.GetString261(), LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableOne, ResourceStrings.GetString258()));
-            Assert.Equal(string.Empty, LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableOne, "no such key"));
+            Assert.Equal(ResourceStrings.GetString261(), LocalizedStrings.GetLocalizedText(LocalizedStrings.MessageTexts, ResourceStrings.GetString258()));
+            Assert.Equal(string.Empty, LocalizedStrings.GetLocalizedText(LocalizedStrings.MessageTexts, "no such key"));
         }
 
         [Fact]

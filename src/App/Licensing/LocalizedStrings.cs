@@ -28,7 +28,7 @@ namespace App.Licensing
         /// GetString311() to GetString315(). GetString317() maps every language to GetString318(),
         /// so the chosen language makes no difference for it.
         /// </summary>
-        public static readonly Dictionary<string, Dictionary<string, string>> LocalizedTableOne = new()
+        public static readonly Dictionary<string, Dictionary<string, string>> MessageTexts = new()
         {
             [ResourceStrings.GetString258()] = new()
             {
@@ -210,15 +210,15 @@ namespace App.Licensing
         };
 
         /// <summary>
-        /// GetString372() and GetString378() are also keys in LocalizedTableFour, with partly
+        /// GetString372() and GetString378() are also keys in OptionsTexts, with partly
         /// different texts. For GetString372(), the GetString257(), GetString262() and
         /// GetString264() values here are GetString374() to GetString376(); there they are
         /// GetString448() to GetString450(). The GetString384() entry repeats the texts of
-        /// GetString310() in LocalizedTableOne. In entries such as GetString057() and
+        /// GetString310() in MessageTexts. In entries such as GetString057() and
         /// GetString420(), two or three languages share one text call, so changing that resource
         /// text changes all of them.
         /// </summary>
-        public static readonly Dictionary<string, Dictionary<string, string>> LocalizedTableThree = new()
+        public static readonly Dictionary<string, Dictionary<string, string>> MainWindowTexts = new()
         {
             [ResourceStrings.GetString366()] = new()
             {
@@ -339,13 +339,13 @@ namespace App.Licensing
         };
 
         /// <summary>
-        /// GetString043() here carries GetString498() for GetString266(). LocalizedTableFive,
-        /// LocalizedTableSix and LocalizedTableEight carry GetString505() for the same key, and
-        /// LocalizedTableSeven carries GetString687() and GetString688() for the last two
+        /// GetString043() here carries GetString498() for GetString266(). AccountFormTexts,
+        /// LocalizedTableSix and AntilagEmerShowTexts carry GetString505() for the same key, and
+        /// AntilagMatrixTexts carries GetString687() and GetString688() for the last two
         /// languages. Texts for a shared key are kept per table and must be edited in each one.
         /// GetString480(), GetString487() and GetString492() give one text in every language.
         /// </summary>
-        public static readonly Dictionary<string, Dictionary<string, string>> LocalizedTableFour = new()
+        public static readonly Dictionary<string, Dictionary<string, string>> OptionsTexts = new()
         {
             [ResourceStrings.GetString430()] = new()
             {
@@ -486,11 +486,11 @@ namespace App.Licensing
 
         /// <summary>
         /// GetString044() here maps all five languages to GetString506(). The GetString044()
-        /// entries in LocalizedTableFour, Six, Seven and Eight carry GetString457() to
-        /// GetString461() instead. The GetString037() entry reuses the first three texts of
-        /// GetString378() in LocalizedTableThree, with its own last two.
+        /// entries in OptionsTexts, LocalizedTableSix, AntilagMatrixTexts and AntilagEmerShowTexts
+        /// carry GetString457() to GetString461() instead. The GetString037() entry reuses the
+        /// first three texts of GetString378() in MainWindowTexts, with its own last two.
         /// </summary>
-        public static readonly Dictionary<string, Dictionary<string, string>> LocalizedTableFive = new()
+        public static readonly Dictionary<string, Dictionary<string, string>> AccountFormTexts = new()
         { 
             [ResourceStrings.GetString037()] = new()
             {
@@ -531,7 +531,7 @@ namespace App.Licensing
 
 
         /// <summary>
-        /// Several entries are written out again in LocalizedTableEight with the same calls. These
+        /// Several entries are written out again in AntilagEmerShowTexts with the same calls. These
         /// are the first six, from GetString043() to GetString523(), and GetString562(),
         /// GetString580(), GetString583(), GetString600(), GetString603(), GetString607() and
         /// GetString613(). An edit to one copy does not reach the other. GetString619() holds the
@@ -760,9 +760,9 @@ namespace App.Licensing
         /// Some keys also found in LocalizedTableSix differ here. GetString603() uses
         /// GetString604() for GetString259() and GetString679() for GetString266(). GetString043()
         /// uses GetString687() and GetString688() for the last two languages. GetString680()
-        /// carries the same texts as GetString507() in LocalizedTableSix and LocalizedTableEight.
+        /// carries the same texts as GetString507() in LocalizedTableSix and AntilagEmerShowTexts.
         /// </summary>
-        public static readonly Dictionary<string, Dictionary<string, string>> LocalizedTableSeven = new()
+        public static readonly Dictionary<string, Dictionary<string, string>> AntilagMatrixTexts = new()
         {
             [ResourceStrings.GetString620()] = new()
             {
@@ -950,7 +950,7 @@ namespace App.Licensing
         /// GetString695() and GetString699(). GetString695() shares GetString696() across the first
         /// three languages.
         /// </summary>
-        public static readonly Dictionary<string, Dictionary<string, string>> LocalizedTableEight = new()
+        public static readonly Dictionary<string, Dictionary<string, string>> AntilagEmerShowTexts = new()
         {
             [ResourceStrings.GetString043()] = new()
             {
@@ -1104,8 +1104,8 @@ namespace App.Licensing
         /// null or whitespace, the key is not in the table, or the entry has neither language. Each
         /// table is searched on its own, and the same key can map to different texts in different
         /// tables. For example, GetString603() under GetString259() gives GetString069() in
-        /// LocalizedTableSix and LocalizedTableEight but GetString604() in LocalizedTableSeven, so
-        /// the table passed in decides the text. Worked case: table LocalizedTableFour, key
+        /// LocalizedTableSix and AntilagEmerShowTexts but GetString604() in AntilagMatrixTexts, so
+        /// the table passed in decides the text. Worked case: table OptionsTexts, key
         /// GetString489(). With the language set to GetString264() the result is GetString490().
         /// With AppState.CultureInfoLang null the result is GetString066(), the value stored under
         /// GetString257().

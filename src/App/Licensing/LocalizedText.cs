@@ -4,7 +4,7 @@ namespace App.Licensing
     {
 		public static string GetText(string key, params object[] arguments)
 		{
-			string text = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableOne, key);
+			string text = LocalizedStrings.GetLocalizedText(LocalizedStrings.MessageTexts, key);
 			if (string.IsNullOrEmpty(text))
 			{
 				return string.Empty;

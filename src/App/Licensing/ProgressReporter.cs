@@ -43,11 +43,11 @@ internal static class ProgressReporter
             {
                 return;
             }
-            string filesFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, ResourceStrings.FilesProgressKey());
+            string filesFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, ResourceStrings.FilesProgressKey());
             // An empty localized format falls back to a default text instead of formatting an
             // empty string.
             window.subtitleLabel.Content = string.IsNullOrEmpty(filesFormat) ? ResourceStrings.DefaultFilesProgress() : string.Format(filesFormat, 0, 0);
-            string statusFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, ResourceStrings.StatusKey());
+            string statusFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, ResourceStrings.StatusKey());
             window.titleLabel.Content = string.IsNullOrEmpty(statusFormat) ? ResourceStrings.DefaultStatus() : string.Format(statusFormat, ResourceStrings.InitialStatusValue());
             window.titleLabel.Visibility = System.Windows.Visibility.Visible;
             window.subtitleLabel.Visibility = System.Windows.Visibility.Visible;
@@ -92,10 +92,10 @@ internal static class ProgressReporter
             // text remains.
             if (filesTotal > 0)
             {
-                string filesFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, ResourceStrings.FilesProgressKey());
+                string filesFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, ResourceStrings.FilesProgressKey());
                 window.subtitleLabel.Content = string.IsNullOrEmpty(filesFormat) ? string.Format(ResourceStrings.FilesProgressFormat(), filesDone, filesTotal) : string.Format(filesFormat, filesDone, filesTotal);
             }
-            string statusFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, ResourceStrings.StatusKey());
+            string statusFormat = LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, ResourceStrings.StatusKey());
             window.titleLabel.Content = string.IsNullOrEmpty(statusFormat) ? string.Format(ResourceStrings.PercentStatusFormat(), percent) : string.Format(statusFormat, string.Format(ResourceStrings.PercentFormat(), percent));
         });
     }

@@ -75,7 +75,7 @@ internal sealed class TrayIconManager : IDisposable
     {
         try
         {
-            string title = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, ResourceStrings.NoticeTitleKey());
+            string title = LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, ResourceStrings.NoticeTitleKey());
             string text = SettingsStore.ReadStoredId();
             // No balloon is shown when the stored text is empty; failures are only logged.
             if (!string.IsNullOrWhiteSpace(text))

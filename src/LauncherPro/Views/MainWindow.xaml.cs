@@ -493,7 +493,7 @@ namespace LauncherPro.Views
             _conectServ = conectou ? 1 : 0;
 
             serverStatusLabel.Content =
-                LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, ResourceStrings.GetString057());
+                LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, ResourceStrings.GetString057());
 
             serverStateLabel.Foreground =
                 new SolidColorBrush(
@@ -503,7 +503,7 @@ namespace LauncherPro.Views
 
             serverStateLabel.Content =
                 LocalizedStrings.GetLocalizedText(
-                    LocalizedStrings.LocalizedTableThree,
+                    LocalizedStrings.MainWindowTexts,
                     conectou ?
                     ResourceStrings.GetString059() :
                     ResourceStrings.GetString058());
@@ -593,10 +593,10 @@ namespace LauncherPro.Views
         internal void RefreshLocalizedText()
         {
             playButton.FontSize = 16.75;
-            VisualTreeUtil.TranslateControls(this, LocalizedStrings.LocalizedTableThree);
+            VisualTreeUtil.TranslateControls(this, LocalizedStrings.MainWindowTexts);
             // Rebuilds the state text from _conectServ because TranslateControls would otherwise
             // leave it in the old language or in its neutral form.
-            serverStateLabel.Content = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableThree, _conectServ == 1 ? ResourceStrings.GetString059() : ResourceStrings.GetString058());
+            serverStateLabel.Content = LocalizedStrings.GetLocalizedText(LocalizedStrings.MainWindowTexts, _conectServ == 1 ? ResourceStrings.GetString059() : ResourceStrings.GetString058());
 
         }
 

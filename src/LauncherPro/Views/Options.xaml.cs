@@ -26,7 +26,7 @@ namespace LauncherPro.Views
         private void GridLoaded(object sender, RoutedEventArgs e)
         {
             CentralizeOwnerWindow();
-            VisualTreeUtil.TranslateControls(this, LocalizedStrings.LocalizedTableFour);
+            VisualTreeUtil.TranslateControls(this, LocalizedStrings.OptionsTexts);
         }
 
         private void InitializeWindowIcon()

@@ -91,8 +91,8 @@ namespace LauncherPro.Views
             for (int i = 0; i < _account.Amount; i++)
             {
                 // The row number is i + 1, so the rows shown to the user count from 1.
-                string userLabelText = string.Format(ResourceStrings.GetString036(), LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableFive, ResourceStrings.GetString037()), i + 1);
-                string passwordLabelText = string.Format(ResourceStrings.GetString036(), LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableFive, ResourceStrings.GetString038()), i + 1);
+                string userLabelText = string.Format(ResourceStrings.GetString036(), LocalizedStrings.GetLocalizedText(LocalizedStrings.AccountFormTexts, ResourceStrings.GetString037()), i + 1);
+                string passwordLabelText = string.Format(ResourceStrings.GetString036(), LocalizedStrings.GetLocalizedText(LocalizedStrings.AccountFormTexts, ResourceStrings.GetString038()), i + 1);
 
                 CreateLabel(string.Format(ResourceStrings.GetString039(), i + 1), userLabelText, 24, userLabelTop);
                 CreateLabel(string.Format(ResourceStrings.GetString040(), i + 1), passwordLabelText, 195, passwordLabelTop);
@@ -107,8 +107,8 @@ namespace LauncherPro.Views
                 passwordTop += 30;
             }
 
-            SaveButton.Content = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableFive, ResourceStrings.GetString043());
-            HeaderLabel.Content = LocalizedStrings.GetLocalizedText(LocalizedStrings.LocalizedTableFive, ResourceStrings.GetString044());
+            SaveButton.Content = LocalizedStrings.GetLocalizedText(LocalizedStrings.AccountFormTexts, ResourceStrings.GetString043());
+            HeaderLabel.Content = LocalizedStrings.GetLocalizedText(LocalizedStrings.AccountFormTexts, ResourceStrings.GetString044());
         }
 
         private void CreateTextBox(string name, string? value, double left, double top)

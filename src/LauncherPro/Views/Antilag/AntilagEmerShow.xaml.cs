@@ -82,7 +82,7 @@ public partial class AntilagEmerShow : Window
 
     private void TranslateControls()
     {
-        VisualTreeUtil.TranslateControls(this, LocalizedStrings.LocalizedTableEight);
+        VisualTreeUtil.TranslateControls(this, LocalizedStrings.AntilagEmerShowTexts);
     }
 
     private void LoadSettings()

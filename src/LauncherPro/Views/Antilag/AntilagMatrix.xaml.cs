@@ -91,7 +91,7 @@ namespace LauncherPro.Views.Antilag
 
         private void TranslateWindow()
         {
-            VisualTreeUtil.TranslateControls(this, LocalizedStrings.LocalizedTableSeven);
+            VisualTreeUtil.TranslateControls(this, LocalizedStrings.AntilagMatrixTexts);
         }
 
         private void InitializeAlerts()
