@@ -30,7 +30,7 @@ namespace LauncherPro.Views
         private int _conectServ;
         private DispatcherTimer _timer;
         private string[] urlsBanner = new string[5];
-        private string _wpfTutorialMode = string.Empty;
+        private string _musicValue = string.Empty;
 
         private readonly Dictionary<string, string> _bannerLinks =
             new Dictionary<string, string>();
@@ -53,7 +53,7 @@ namespace LauncherPro.Views
             phraseLabel.Content = LauncherSettings2.Frase;
 
             ConfigMenu();
-            ConfigLineageDeploy();
+            ConfigWindowMode();
             ConfigAudioSettings();
             ConfigWindowIcon();
 
@@ -84,14 +84,14 @@ namespace LauncherPro.Views
             Timer();
         }
 
-        private void GoFocusMusic(object sender, RoutedEventArgs e)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             var sb = this.Resources[ResourceStrings.GetString046()] as Storyboard;
 
             sb?.Begin();
         }
 
-        private void KeepMusic(object sender, RoutedEventArgs e)
+        private void Grid_Loaded(object sender, RoutedEventArgs e)
         {
             RefreshLocalizedText();
 
@@ -133,7 +133,7 @@ namespace LauncherPro.Views
             newsBanner.Visibility = Visibility.Visible;
             animatedBanner.Visibility = Visibility.Visible;
 
-            Slider_Music();
+            LoadSlideUrls();
 
             // urlsBanner always has five entries here, so this only guards against a future empty
             // array; _bannerIndex is still 0 at this point and the first slide is shown right
@@ -277,7 +277,7 @@ namespace LauncherPro.Views
         private void Btn_menu2_Click(object sender, RoutedEventArgs e) => OpenUrl(LauncherSettings2.LinkMenu2);
         private void Btn_menu3_Click(object sender, RoutedEventArgs e) => OpenUrl(LauncherSettings2.LinkMenu3);
         private void Btn_menu4_Click(object sender, RoutedEventArgs e) => OpenUrl(LauncherSettings2.LinkMenu4);
-        private void Label_5_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) => OpenUrl(LauncherSettings2.LinkFrase);
+        private void Lbl_phrase_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) => OpenUrl(LauncherSettings2.LinkFrase);
         private void Img_logo_MouseLeftButtonDown(object sender, MouseButtonEventArgs e) => OpenUrl(LauncherSettings2.LinkLogo);
 
         private void Btn_Check_Click(object sender, RoutedEventArgs e)
@@ -309,7 +309,7 @@ namespace LauncherPro.Views
         /// line index 2 of the launcher options file. Any failure leaves the checkbox in its XAML
         /// default.
         /// </summary>
-        private void ConfigLineageDeploy()
+        private void ConfigWindowMode()
         {
             try
             {
@@ -317,7 +317,7 @@ namespace LauncherPro.Views
                 {
                     using (var key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString006()))
                     {
-                        runAtStartupCheck.IsChecked =
+                        windowModeCheck.IsChecked =
                             Convert.ToInt32(key?.GetValue(ResourceStrings.GetString011(), 0)) == 1;
                     }
 
@@ -327,7 +327,7 @@ namespace LauncherPro.Views
                 string value =
                     FileHelper.ReadLine(AppState.LauncherOptionPath, 2);
 
-                runAtStartupCheck.IsChecked =
+                windowModeCheck.IsChecked =
                     value == ResourceStrings.GetString012();
             }
             catch
@@ -335,10 +335,10 @@ namespace LauncherPro.Views
             }
         }
 
-        private void ChkLineageDeploy_Click(object sender, RoutedEventArgs e)
+        private void ChkWindowMode_Click(object sender, RoutedEventArgs e)
         {
             int value =
-                runAtStartupCheck.IsChecked == true
+                windowModeCheck.IsChecked == true
                     ? 1
                     : 0;
 
@@ -357,7 +357,7 @@ namespace LauncherPro.Views
                     return;
                 }
 
-                // Writes to the same line index 2 that ConfigLineageDeploy reads, so the two must
+                // Writes to the same line index 2 that ConfigWindowMode reads, so the two must
                 // change together.
                 FileHelper.WriteLine(
                     AppState.LauncherOptionPath,
@@ -378,7 +378,7 @@ namespace LauncherPro.Views
         {
             if (!File.Exists(AppState.SettingsPath))
             {
-                autoStartToggle.Visibility = Visibility.Hidden;
+                musicToggle.Visibility = Visibility.Hidden;
                 return;
             }
 
@@ -391,13 +391,13 @@ namespace LauncherPro.Views
 
             if (string.IsNullOrWhiteSpace(disabled))
             {
-                autoStartToggle.Visibility = Visibility.Hidden;
+                musicToggle.Visibility = Visibility.Hidden;
                 return;
             }
 
-            _wpfTutorialMode = disabled;
+            _musicValue = disabled;
 
-            autoStartToggle.IsChecked =
+            musicToggle.IsChecked =
                 disabled == ResourceStrings.GetString010();
         }
 
@@ -414,8 +414,8 @@ namespace LauncherPro.Views
         private void SaveAudioSettings()
         {
             // A null IsChecked (indeterminate) counts as unchecked.
-            _wpfTutorialMode =
-                autoStartToggle.IsChecked.GetValueOrDefault()
+            _musicValue =
+                musicToggle.IsChecked.GetValueOrDefault()
                     ? ResourceStrings.GetString010()
                     : ResourceStrings.GetString056();
 
@@ -424,7 +424,7 @@ namespace LauncherPro.Views
             writer.SetValue(
                 ResourceStrings.GetString054(),
                 ResourceStrings.GetString055(),
-                ResourceStrings.GetString024() + _wpfTutorialMode);
+                ResourceStrings.GetString024() + _musicValue);
         }
 
         private void ConfigureServerStatus()
@@ -525,7 +525,7 @@ namespace LauncherPro.Views
             SettingsStore.SaveUserId(usernameBox.Text);
         }
 
-        private void Email_entreFoucesEventHandler(object sender, RoutedEventArgs e) => (sender as TextBox)?.SelectAll();
+        private void GotFocusEventHandler(object sender, RoutedEventArgs e) => (sender as TextBox)?.SelectAll();
         /// <summary>
         /// The first click only focuses the box and is swallowed, so the GotFocus SelectAll is not
         /// undone by the click placing the caret.
@@ -542,7 +542,7 @@ namespace LauncherPro.Views
         }
 
         private void Win_MouseDown(object sender, MouseButtonEventArgs e) { try { if (e.ChangedButton == MouseButton.Left) DragMove(); } catch { } }
-        private void Btp_hidden_Click(object sender, RoutedEventArgs e) => WindowState = WindowState.Minimized;
+        private void Btn_minimize_Click(object sender, RoutedEventArgs e) => WindowState = WindowState.Minimized;
 
         /// <summary>
         /// Waits for the exit animation to play (a fixed 2 s) before deleting the slide cache and
@@ -754,7 +754,7 @@ namespace LauncherPro.Views
             }
         }
 
-        private void Slider_Music()
+        private void LoadSlideUrls()
         {
             urlsBanner = new[]
             {
