@@ -34,11 +34,11 @@ namespace LauncherPro.Tests
             UseStore(ResourceStrings.GetString091());
 
             SettingsStore.SaveResolution(4);
-            SettingsStore.SaveResolutionName(2);
+            SettingsStore.SaveGameLanguage(2);
             File.AppendAllLines(AppState.LauncherOptionPath, new[] { ResourceStrings.GetString804() + ": player2 " });
 
             Assert.Equal("player2", SettingsStore.ReadStoredId());
-            Assert.Equal(2, SettingsStore.ReadResolutionIndex());
+            Assert.Equal(2, SettingsStore.ReadGameLanguageIndex());
             Assert.Equal(4, SettingsStore.ClampResolution(9));
             Assert.Equal(3, SettingsStore.ClampResolution(3));
             Assert.Contains(ResourceStrings.GetString809() + ":4", File.ReadAllLines(AppState.LauncherOptionPath));
@@ -50,12 +50,12 @@ namespace LauncherPro.Tests
             UseStore(ResourceStrings.GetString091());
             Assert.Equal(11, SettingsStore.GetResolutionOptions(20).Count);
             Assert.Single(SettingsStore.GetResolutionOptions(0));
-            Assert.Equal(11, SettingsStore.GetPresetOptions(1).Count);
+            Assert.Equal(11, SettingsStore.GetGameLanguageOptions(1).Count);
 
             UseStore(ResourceStrings.GetString056());
             Assert.Equal(15, SettingsStore.GetResolutionOptions(20).Count);
-            Assert.Equal(new[] { ResourceStrings.GetString831(), ResourceStrings.GetString836(), ResourceStrings.GetString841() }, SettingsStore.GetPresetOptions(9));
-            Assert.Equal(new[] { ResourceStrings.GetString828(), ResourceStrings.GetString833(), ResourceStrings.GetString838() }, SettingsStore.GetPresetOptions(-1));
+            Assert.Equal(new[] { ResourceStrings.GetString831(), ResourceStrings.GetString836(), ResourceStrings.GetString841() }, SettingsStore.GetGameLanguageOptions(9));
+            Assert.Equal(new[] { ResourceStrings.GetString828(), ResourceStrings.GetString833(), ResourceStrings.GetString838() }, SettingsStore.GetGameLanguageOptions(-1));
         }
     }
 }

@@ -17,7 +17,7 @@ namespace App.Licensing
         private const string ResolutionRegistryKey = "Resolution";
         private const string LanguageRegistryKey = "LangSelection";
         private const string ZtDownloaderIdPrefix = "ID:";
-        private const int ZtDownloaderMinimumResolutionId = 3;
+        private const int IdLineNumber = 3;
         private const int ZtDownloaderMinimumIndex = 1;
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace App.Licensing
                 {
                     // The ID is written to line 3 of the option file, which is the same line that
                     // LoadLastLoginIdFromSettings reads back.
-                    FileHelper.WriteLine(AppState.LauncherOptionPath, 3, ResourceStrings.GetString805() + userId);
+                    FileHelper.WriteLine(AppState.LauncherOptionPath, IdLineNumber, ResourceStrings.GetString805() + userId);
                 }
             }
             catch (Exception exception)
@@ -167,11 +167,11 @@ namespace App.Licensing
         }
 
         /// <summary>
-        /// The stored resolution is capped at minimumValue, and the store is rewritten only when it
-        /// was higher. For example, stored 7 with minimumValue 5 saves and returns 5, while stored
+        /// The stored resolution is capped at maximumValue, and the store is rewritten only when it
+        /// was higher. For example, stored 7 with maximumValue 5 saves and returns 5, while stored
         /// 3 returns 3 unchanged. On error it returns 0.
         /// </summary>
-        public static int ClampResolution(int minimumValue)
+        public static int ClampResolution(int maximumValue)
         {
             try
             {
@@ -180,13 +180,13 @@ namespace App.Licensing
                     : ReadZtDownloaderResolution();
 
                 // Equal values return early, so no write happens.
-                if (currentResolution <= minimumValue)
+                if (currentResolution <= maximumValue)
                 {
                     return currentResolution;
                 }
 
-                SaveResolution(minimumValue);
-                return minimumValue;
+                SaveResolution(maximumValue);
+                return maximumValue;
             }
             catch (Exception exception)
             {
@@ -213,10 +213,10 @@ namespace App.Licensing
                 {
                     // The file keeps the value one higher than the ID. ReadZtDownloaderResolution
                     // subtracts ZtDownloaderMinimumIndex (1) to undo this, so ID 2 is stored as 3.
-                    int zeroBasedIndex = resolutionId + 1;
+                    int oneBasedIndex = resolutionId + 1;
                     SaveZtDownloaderValue(
                         ResourceStrings.GetString809(),
-                        zeroBasedIndex.ToString());
+                        oneBasedIndex.ToString());
                 }
                 else
                 {
@@ -237,10 +237,10 @@ namespace App.Licensing
         }
 
         /// <summary>
-        /// Despite its name, this method returns a language index of 0, 1 or 2. In ZtDownloader
-        /// mode it returns whatever integer the file holds.
+        /// Returns a language index of 0, 1 or 2. In ZtDownloader mode it returns whatever
+        /// integer the file holds.
         /// </summary>
-        public static int ReadResolutionIndex()
+        public static int ReadGameLanguageIndex()
         {
             try
             {
@@ -318,7 +318,7 @@ namespace App.Licensing
             return 0;
         }
 
-        public static void SaveResolutionName(int languageId)
+        public static void SaveGameLanguage(int languageId)
         {
             try
             {
@@ -352,11 +352,11 @@ namespace App.Licensing
         }
 
         /// <summary>
-        /// ZtDownloader mode returns a fixed list of 11 entries and ignores languageCount.
-        /// Otherwise languageCount picks one column, clamped to 0..4, from each of the three
+        /// ZtDownloader mode returns a fixed list of 11 entries and ignores launcherLanguage.
+        /// Otherwise launcherLanguage picks one column, clamped to 0..4, from each of the three
         /// language rows.
         /// </summary>
-        public static List<string> GetPresetOptions(int languageCount)
+        public static List<string> GetGameLanguageOptions(int launcherLanguage)
         {
             if (AppState.MuVersion == ResourceStrings.GetString091())
             {
@@ -408,8 +408,8 @@ namespace App.Licensing
                     ResourceStrings.GetString841()
                 });
             // Clamping to 4 keeps the index inside the five-element arrays. For example,
-            // languageCount 9 selects index 4.
-            int valuesIndex = ClampResolutionId(languageCount, 0, 4);
+            // launcherLanguage 9 selects index 4.
+            int valuesIndex = Clamp(launcherLanguage, 0, 4);
             return new List<string>
             {
                 languageValues[ResourceStrings.GetString827()][valuesIndex],
@@ -477,7 +477,7 @@ namespace App.Licensing
 
             // The count is clamped to between 1 and the size of the list, so GetRange never
             // throws. For example, a request for 20 in registry mode returns all 9 entries.
-            int requestedCount = ClampResolutionId(resolutionCount, 1, allResolutions.Count);
+            int requestedCount = Clamp(resolutionCount, 1, allResolutions.Count);
             return allResolutions.GetRange(0, requestedCount);
         }
 
@@ -595,7 +595,7 @@ namespace App.Licensing
             });
             string idLine = FileHelper.ReadLine(
                 AppState.LauncherOptionPath,
-                ZtDownloaderMinimumResolutionId);
+                IdLineNumber);
             if (string.IsNullOrEmpty(idLine) ||
                 !idLine.StartsWith(ResourceStrings.GetString805()))
             {
@@ -744,10 +744,10 @@ namespace App.Licensing
                 true);
         }
 
-        private static int ParseLanguageCode(string logLanguageCode)
+        private static int ParseLanguageCode(string languageCode)
         {
             if (string.Equals(
-                    logLanguageCode,
+                    languageCode,
                     ResourceStrings.GetString827(),
                     System.StringComparison.OrdinalIgnoreCase))
             {
@@ -755,7 +755,7 @@ namespace App.Licensing
             }
 
             if (string.Equals(
-                    logLanguageCode,
+                    languageCode,
                     ResourceStrings.GetString832(),
                     System.StringComparison.OrdinalIgnoreCase))
             {
@@ -763,7 +763,7 @@ namespace App.Licensing
             }
 
             if (string.Equals(
-                    logLanguageCode,
+                    languageCode,
                     ResourceStrings.GetString837(),
                     System.StringComparison.OrdinalIgnoreCase))
             {
@@ -790,22 +790,22 @@ namespace App.Licensing
         /// Both bounds are inclusive, and minimum is checked first. If minimum is greater than
         /// maximum, out-of-range values below minimum return minimum.
         /// </summary>
-        private static int ClampResolutionId(
-            int resolutionId,
+        private static int Clamp(
+            int value,
             int minimum,
             int maximum)
         {
-            if (resolutionId < minimum)
+            if (value < minimum)
             {
                 return minimum;
             }
 
-            if (resolutionId > maximum)
+            if (value > maximum)
             {
                 return maximum;
             }
 
-            return resolutionId;
+            return value;
         }
     }
 }

@@ -61,8 +61,8 @@ namespace LauncherPro.Views
             int launcherLanguage = (int)AppState.LanguageFromName(AppState.CultureInfoLang);
             if (LauncherSettings2.AtivarLangsMu == 1)
             {
-                GameLanguageComboBox.ItemsSource = SettingsStore.GetPresetOptions(launcherLanguage);
-                GameLanguageComboBox.SelectedIndex = SettingsStore.ReadResolutionIndex();
+                GameLanguageComboBox.ItemsSource = SettingsStore.GetGameLanguageOptions(launcherLanguage);
+                GameLanguageComboBox.SelectedIndex = SettingsStore.ReadGameLanguageIndex();
             }
             else
             {
@@ -104,7 +104,7 @@ namespace LauncherPro.Views
 
             if (LauncherSettings2.AtivarLangsMu == 1)
             {
-                SettingsStore.SaveResolutionName(GameLanguageComboBox.SelectedIndex);
+                SettingsStore.SaveGameLanguage(GameLanguageComboBox.SelectedIndex);
             }
 
             if (LauncherSettings2.AtivarTranslation == 1)
