@@ -24,7 +24,7 @@ namespace LauncherPro.Views
             _account = MultiLoginAccounts.LoadAccounts();
             CreateAccountControls();
             LoadWindowIcon();
-            UpdateMemoryLabel();
+            UpdateLinkLabel();
         }
 
         private void WindowLoaded(object sender, RoutedEventArgs e)
@@ -59,7 +59,7 @@ namespace LauncherPro.Views
             Top = parent.Top + ((parent.Height - ActualHeight) / 2);
         }
 
-        private void UpdateMemoryLabel()
+        private void UpdateLinkLabel()
         {
             // When DAutorais is 0 the link is hidden but keeps its space in the layout, because
             // Hidden is used rather than Collapsed.

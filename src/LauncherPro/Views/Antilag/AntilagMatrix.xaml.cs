@@ -106,7 +106,7 @@ namespace LauncherPro.Views.Antilag
 
         private void InitializeComboItems()
         {
-            foreach (var resolution in new string[]
+            foreach (var mode in new string[]
             {
                 ResourceStrings.GetString010(),
                 ResourceStrings.GetString056(),
@@ -128,7 +128,7 @@ namespace LauncherPro.Views.Antilag
                 ResourceStrings.GetString072()
             })
             {
-                ModeComboBox.Items.Add(resolution);
+                ModeComboBox.Items.Add(mode);
             }
         }
 
@@ -138,11 +138,11 @@ namespace LauncherPro.Views.Antilag
             // searches the existing Items.
             InitializeComboItems();
 
-            var configLinker = new IniFile(AppState.SettingsPath);
-            _antilagEnabled = configLinker.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString068());
-            _mode = configLinker.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString069());
-            _autoStart = configLinker.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString070());
-            _notify = configLinker.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString071());
+            var ini = new IniFile(AppState.SettingsPath);
+            _antilagEnabled = ini.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString068());
+            _mode = ini.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString069());
+            _autoStart = ini.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString070());
+            _notify = ini.GetValue(ResourceStrings.GetString054(), ResourceStrings.GetString071());
 
             if (IsValid(_antilagEnabled))
             {
@@ -161,16 +161,16 @@ namespace LauncherPro.Views.Antilag
             Initialize(AutoStartCheckBox, _autoStart);
             Initialize(NotifyCheckBox, _notify);
 
-            _firstAddress = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString149());
-            _secondAddress = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString150());
-            _thirdAddress = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString151());
-            _fourthAddress = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString152());
-            _fifthAddress = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString153());
-            _firstPassword = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString154());
-            _secondPassword = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString155());
-            _thirdPassword = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString156());
-            _fourthPassword = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString157());
-            _fifthPassword = configLinker.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString158());
+            _firstAddress = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString149());
+            _secondAddress = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString150());
+            _thirdAddress = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString151());
+            _fourthAddress = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString152());
+            _fifthAddress = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString153());
+            _firstPassword = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString154());
+            _secondPassword = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString155());
+            _thirdPassword = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString156());
+            _fourthPassword = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString157());
+            _fifthPassword = ini.GetValue(ResourceStrings.GetString148(), ResourceStrings.GetString158());
 
             FirstAddressBox.Text = _firstAddress;
             SecondAddressBox.Text = _secondAddress;
@@ -183,11 +183,11 @@ namespace LauncherPro.Views.Antilag
             FourthPasswordBox.Password = _fourthPassword;
             FifthPasswordBox.Password = _fifthPassword;
 
-            _service = configLinker.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString159());
-            _process = configLinker.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString160());
-            _thread = configLinker.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString161());
-            _priority = configLinker.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString162());
-            _schedule = configLinker.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString163());
+            _service = ini.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString159());
+            _process = ini.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString160());
+            _thread = ini.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString161());
+            _priority = ini.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString162());
+            _schedule = ini.GetValue(ResourceStrings.GetString124(), ResourceStrings.GetString163());
 
             Initialize(ServiceCheckBox, _service);
             Initialize(ProcessCheckBox, _process);
@@ -195,13 +195,13 @@ namespace LauncherPro.Views.Antilag
             Initialize(PriorityCheckBox, _priority);
             Initialize(ScheduleCheckBox, _schedule);
 
-            _cpu = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString164());
-            _gpu = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString165());
-            _network = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString166());
-            _disk = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString167());
-            _audio = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString168());
-            _power = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString169());
-            _timer = configLinker.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString170());
+            _cpu = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString164());
+            _gpu = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString165());
+            _network = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString166());
+            _disk = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString167());
+            _audio = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString168());
+            _power = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString169());
+            _timer = ini.GetValue(ResourceStrings.GetString066(), ResourceStrings.GetString170());
 
             Initialize(CpuCheckBox, _cpu);
             Initialize(GpuCheckBox, _gpu);
@@ -219,39 +219,39 @@ namespace LauncherPro.Views.Antilag
 
         private void UpdateIniFile()
         {
-            var configLinker = new IniFile(AppState.SettingsPath);
+            var ini = new IniFile(AppState.SettingsPath);
 
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString164(), _cpu);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString165(), _gpu);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString166(), _network);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString167(), _disk);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString168(), _audio);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString169(), _power);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString066(), ResourceStrings.GetString170(), _timer);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString164(), _cpu);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString165(), _gpu);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString166(), _network);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString167(), _disk);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString168(), _audio);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString169(), _power);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString066(), ResourceStrings.GetString170(), _timer);
 
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString124(), ResourceStrings.GetString159(), _service);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString124(), ResourceStrings.GetString160(), _process);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString124(), ResourceStrings.GetString161(), _thread);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString124(), ResourceStrings.GetString162(), _priority);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString124(), ResourceStrings.GetString163(), _schedule);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString124(), ResourceStrings.GetString159(), _service);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString124(), ResourceStrings.GetString160(), _process);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString124(), ResourceStrings.GetString161(), _thread);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString124(), ResourceStrings.GetString162(), _priority);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString124(), ResourceStrings.GetString163(), _schedule);
 
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString054(), ResourceStrings.GetString068(), _antilagEnabled);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString054(), ResourceStrings.GetString068(), _antilagEnabled);
             // The mode is always written, even when the combo is disabled or has no selection. In
             // that case ModeComboBox.Text is empty and only the prefix is stored.
-            configLinker.SetValue(ResourceStrings.GetString054(), ResourceStrings.GetString069(), ResourceStrings.GetString024() + ModeComboBox.Text);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString054(), ResourceStrings.GetString070(), _autoStart);
-            WriteCheckboxEnable(configLinker, ResourceStrings.GetString054(), ResourceStrings.GetString071(), _notify);
+            ini.SetValue(ResourceStrings.GetString054(), ResourceStrings.GetString069(), ResourceStrings.GetString024() + ModeComboBox.Text);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString054(), ResourceStrings.GetString070(), _autoStart);
+            WriteCheckboxEnable(ini, ResourceStrings.GetString054(), ResourceStrings.GetString071(), _notify);
 
-            WriterSettings(configLinker, ResourceStrings.GetString149(), FirstAddressBox.Text);
-            WriterSettings(configLinker, ResourceStrings.GetString150(), SecondAddressBox.Text);
-            WriterSettings(configLinker, ResourceStrings.GetString151(), ThirdAddressBox.Text);
-            WriterSettings(configLinker, ResourceStrings.GetString152(), FourthAddressBox.Text);
-            WriterSettings(configLinker, ResourceStrings.GetString153(), FifthAddressBox.Text);
-            WriterSettings(configLinker, ResourceStrings.GetString154(), FirstPasswordBox.Password);
-            WriterSettings(configLinker, ResourceStrings.GetString155(), SecondPasswordBox.Password);
-            WriterSettings(configLinker, ResourceStrings.GetString156(), ThirdPasswordBox.Password);
-            WriterSettings(configLinker, ResourceStrings.GetString157(), FourthPasswordBox.Password);
-            WriterSettings(configLinker, ResourceStrings.GetString158(), FifthPasswordBox.Password);
+            WriteAccountSetting(ini, ResourceStrings.GetString149(), FirstAddressBox.Text);
+            WriteAccountSetting(ini, ResourceStrings.GetString150(), SecondAddressBox.Text);
+            WriteAccountSetting(ini, ResourceStrings.GetString151(), ThirdAddressBox.Text);
+            WriteAccountSetting(ini, ResourceStrings.GetString152(), FourthAddressBox.Text);
+            WriteAccountSetting(ini, ResourceStrings.GetString153(), FifthAddressBox.Text);
+            WriteAccountSetting(ini, ResourceStrings.GetString154(), FirstPasswordBox.Password);
+            WriteAccountSetting(ini, ResourceStrings.GetString155(), SecondPasswordBox.Password);
+            WriteAccountSetting(ini, ResourceStrings.GetString156(), ThirdPasswordBox.Password);
+            WriteAccountSetting(ini, ResourceStrings.GetString157(), FourthPasswordBox.Password);
+            WriteAccountSetting(ini, ResourceStrings.GetString158(), FifthPasswordBox.Password);
 
             // The id store gets the raw text, while both username boxes get the text with quotes
             // trimmed.
@@ -266,62 +266,62 @@ namespace LauncherPro.Views.Antilag
 
         private void CbCpu_Click(object sender, RoutedEventArgs e)
         {
-            _cpu = WriteCheckboxEnable(CpuCheckBox);
+            _cpu = GetCheckBoxValue(CpuCheckBox);
         }
 
         private void CbGpu_Click(object sender, RoutedEventArgs e)
         {
-            _gpu = WriteCheckboxEnable(GpuCheckBox);
+            _gpu = GetCheckBoxValue(GpuCheckBox);
         }
 
         private void CbNetwork_Click(object sender, RoutedEventArgs e)
         {
-            _network = WriteCheckboxEnable(NetworkCheckBox);
+            _network = GetCheckBoxValue(NetworkCheckBox);
         }
 
         private void CbDisk_Click(object sender, RoutedEventArgs e)
         {
-            _disk = WriteCheckboxEnable(DiskCheckBox);
+            _disk = GetCheckBoxValue(DiskCheckBox);
         }
 
         private void CbAudio_Click(object sender, RoutedEventArgs e)
         {
-            _audio = WriteCheckboxEnable(AudioCheckBox);
+            _audio = GetCheckBoxValue(AudioCheckBox);
         }
 
         private void CbPower_Click(object sender, RoutedEventArgs e)
         {
-            _power = WriteCheckboxEnable(PowerCheckBox);
+            _power = GetCheckBoxValue(PowerCheckBox);
         }
 
         private void CbTimer_Click(object sender, RoutedEventArgs e)
         {
-            _timer = WriteCheckboxEnable(TimerCheckBox);
+            _timer = GetCheckBoxValue(TimerCheckBox);
         }
 
         private void CbService_Click(object sender, RoutedEventArgs e)
         {
-            _service = WriteCheckboxEnable(ServiceCheckBox);
+            _service = GetCheckBoxValue(ServiceCheckBox);
         }
 
         private void CbProcess_Click(object sender, RoutedEventArgs e)
         {
-            _process = WriteCheckboxEnable(ProcessCheckBox);
+            _process = GetCheckBoxValue(ProcessCheckBox);
         }
 
         private void CbThread_Click(object sender, RoutedEventArgs e)
         {
-            _thread = WriteCheckboxEnable(ThreadCheckBox);
+            _thread = GetCheckBoxValue(ThreadCheckBox);
         }
 
         private void CbPriority_Click(object sender, RoutedEventArgs e)
         {
-            _priority = WriteCheckboxEnable(PriorityCheckBox);
+            _priority = GetCheckBoxValue(PriorityCheckBox);
         }
 
         private void CbSchedule_Click(object sender, RoutedEventArgs e)
         {
-            _schedule = WriteCheckboxEnable(ScheduleCheckBox);
+            _schedule = GetCheckBoxValue(ScheduleCheckBox);
         }
 
         /// <summary>
@@ -330,19 +330,19 @@ namespace LauncherPro.Views.Antilag
         /// </summary>
         private void CbAntilag_Click(object sender, RoutedEventArgs e)
         {
-            _antilagEnabled = WriteCheckboxEnable(AntilagCheckBox);
+            _antilagEnabled = GetCheckBoxValue(AntilagCheckBox);
 
             ModeComboBox.IsEnabled = AntilagCheckBox.IsChecked.GetValueOrDefault();
         }
 
         private void CbAutoStart_Click(object sender, RoutedEventArgs e)
         {
-            _autoStart = WriteCheckboxEnable(AutoStartCheckBox);
+            _autoStart = GetCheckBoxValue(AutoStartCheckBox);
         }
 
         private void CbNotify_Click(object sender, RoutedEventArgs e)
         {
-            _notify = WriteCheckboxEnable(NotifyCheckBox);
+            _notify = GetCheckBoxValue(NotifyCheckBox);
         }
 
         /// <summary>
@@ -442,7 +442,7 @@ namespace LauncherPro.Views.Antilag
         /// Maps the checkbox state to the stored "on" or "off" string. An indeterminate (null)
         /// state counts as "off".
         /// </summary>
-        private static string WriteCheckboxEnable(CheckBox checkBox)
+        private static string GetCheckBoxValue(CheckBox checkBox)
         {
             return checkBox.IsChecked.GetValueOrDefault() ?
                 ResourceStrings.GetString056() : ResourceStrings.GetString010();
@@ -452,9 +452,9 @@ namespace LauncherPro.Views.Antilag
         /// Skips blank values, so a key that was missing or blank at load stays untouched in the
         /// file instead of being written as "off".
         /// </summary>
-        private static void WriteCheckboxEnable(IniFile configLinker, string section, string key, string value)
+        private static void WriteCheckboxEnable(IniFile ini, string section, string key, string value)
         {
-            if (IsValid(value)) configLinker.SetValue(section, key, ResourceStrings.GetString024() + value);
+            if (IsValid(value)) ini.SetValue(section, key, ResourceStrings.GetString024() + value);
         }
 
         /// <summary>
@@ -462,9 +462,9 @@ namespace LauncherPro.Views.Antilag
         /// value. This clears the stored entry. Every key goes under the same section used when
         /// loading them.
         /// </summary>
-        private static void WriterSettings(IniFile configLinker, string key, string value)
+        private static void WriteAccountSetting(IniFile ini, string key, string value)
         {
-            configLinker.SetValue(ResourceStrings.GetString148(), key, IsValid(value) ? ResourceStrings.GetString024() + value : string.Empty);
+            ini.SetValue(ResourceStrings.GetString148(), key, IsValid(value) ? ResourceStrings.GetString024() + value : string.Empty);
         }
     }
 }
