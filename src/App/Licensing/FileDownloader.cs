@@ -133,8 +133,7 @@ namespace App.Licensing
         }
         private static void OnAllDownloadsFinished()
         {
-            var updatedCount = AppState.UpdatedFilesCount;
-            ErrorReporter.LogInfo("av.aau.aax", $"aax.aay{updatedCount}");
+            ErrorReporter.LogInfo("av.aau.aax", $"aax.aay{AppState.UpdatedFilesCount}");
             ProgressReporter.SetStatusMessage("aap.aaq");
             ProgressReporter.SetUpdateProgress(100);
             ProgressReporter.FinishUpdate();

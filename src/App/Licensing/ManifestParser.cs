@@ -21,16 +21,16 @@ namespace App.Licensing
 
         private static UpdateFile ParseLine(string line)
         {
-            var parts = line.Split(' ');
-            if (parts.Length < 3)
+            var parts = line.Split(FieldSeparator);
+            if (parts.Length < ExpectedFieldCount)
             {
                 Logger.LogWarning("ap.aaq.aar", $"ap.aaq.aar{ExpectedFieldCount}" + $"ap.aaq.aar{parts.Length}ap.aaq.aar{line}");
                 return null;
             }
 
-            var path = parts[0].Trim();
-            var hash = parts[1].Trim();
-            var sizeText = parts[2].Trim();
+            var path = parts[PathIndex].Trim();
+            var hash = parts[HashIndex].Trim();
+            var sizeText = parts[SizeIndex].Trim();
             if (string.IsNullOrWhiteSpace(path))
             {
                 Logger.LogWarning("ap.aaq.aar", $"ap.aaq.aar" + line + "ap.aaq.aar");

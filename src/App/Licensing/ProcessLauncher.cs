@@ -38,7 +38,7 @@ namespace App.Licensing
                 return;
             }
 
-            RunExecuable(gameExecutablePath, GetConnectParameter());
+            RunExecutable(gameExecutablePath, GetConnectParameter());
         }
 
         public static void LaunchPlugin1()
@@ -56,14 +56,14 @@ namespace App.Licensing
                 return;
             }
 
-            RunExecuable(XMainPath, null);
+            RunExecutable(XMainPath, null);
         }
 
         /// <summary>
         /// After a successful start, or after any failure once it has been reported, the launcher
         /// always shuts itself down.
         /// </summary>
-        private static void RunExecuable(string executablePath, string arguments)
+        private static void RunExecutable(string executablePath, string arguments)
         {
             try
             {

@@ -162,6 +162,6 @@ internal static class ProgressReporter
         }
         // An estimate proportional to bytes, truncated: 30 MB of 100 MB across 7 files gives 2
         // files.
-        return (int)((double)AppState.DownloadedBytes / (double)AppState.TotalUpdateBytes * (double)AppState.FilesToUpdate.Count);
+        return (int)((double)AppState.DownloadedBytes / AppState.TotalUpdateBytes * AppState.FilesToUpdate.Count);
     }
 }

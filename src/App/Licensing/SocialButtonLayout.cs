@@ -30,17 +30,17 @@ internal static class SocialButtonLayout
         }
         // Flag order must match the order of the buttons passed in: YouTube, Facebook, WhatsApp,
         // Instagram, Discord, TikTok.
-        int[] array = GetActiveFlags(links);
-        int num = 0;
-        for (int i = 0; i < buttons.Length && i < array.Length; i++)
+        int[] flags = GetActiveFlags(links);
+        int slot = 0;
+        for (int i = 0; i < buttons.Length && i < flags.Length; i++)
         {
             // Active buttons take the next free slot, so gaps close up: if only the 2nd and 5th
             // are active they use slots 0 and 1.
-            if (array[i] == 1 && num < slotMargins.Length)
+            if (flags[i] == 1 && slot < slotMargins.Length)
             {
                 buttons[i].Visibility = Visibility.Visible;
-                buttons[i].Margin = slotMargins[num];
-                num++;
+                buttons[i].Margin = slotMargins[slot];
+                slot++;
             }
             else
             {

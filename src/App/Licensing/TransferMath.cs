@@ -48,12 +48,12 @@ internal static class TransferMath
     {
         // A null or not-yet-started stopwatch gives zero elapsed time, which returns 0 instead of
         // dividing by zero.
-        double num = stopwatch?.Elapsed.TotalSeconds ?? 0.0;
-        if (num <= 0.0)
+        double seconds = stopwatch?.Elapsed.TotalSeconds ?? 0.0;
+        if (seconds <= 0.0)
         {
             return 0.0;
         }
-        return BytesToKilobytes(bytes) / num;
+        return BytesToKilobytes(bytes) / seconds;
     }
 
     /// <summary>
@@ -63,11 +63,11 @@ internal static class TransferMath
     public static double MegabytesPerSecond(long bytes, Stopwatch stopwatch)
     {
         // Same zero-time guard as the KB/s variant.
-        double num = stopwatch?.Elapsed.TotalSeconds ?? 0.0;
-        if (num <= 0.0)
+        double seconds = stopwatch?.Elapsed.TotalSeconds ?? 0.0;
+        if (seconds <= 0.0)
         {
             return 0.0;
         }
-        return BytesToMegabytes(bytes) / num;
+        return BytesToMegabytes(bytes) / seconds;
     }
 }

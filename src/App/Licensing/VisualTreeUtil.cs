@@ -63,10 +63,10 @@ internal static class VisualTreeUtil
             {
                 return result;
             }
-            T val = FindDescendant<T>(child);
-            if (val != null)
+            T descendant = FindDescendant<T>(child);
+            if (descendant != null)
             {
-                return val;
+                return descendant;
             }
         }
         return null;

@@ -26,8 +26,7 @@ namespace App.Licensing
         }
         private static bool QueryRunningProcesses(string binaryName)
         {
-            var query = "apl";
-            using (var searcher = new ManagementObjectSearcher(query))
+            using (var searcher = new ManagementObjectSearcher("apl"))
             {
                 using (var results = searcher.Get())
                 {

@@ -93,7 +93,7 @@ namespace App.Licensing
             DateTime pubDate = ParseDate(item.Date);
             string title;
             // Only items with a parsed date get the date added to their title.
-            if (!(pubDate != DateTime.MinValue))
+            if (pubDate == DateTime.MinValue)
             {
                 title = item.Title ?? string.Empty;
             }
@@ -102,10 +102,9 @@ namespace App.Licensing
                 title = string.Format(ResourceStrings.GetString222(), pubDate, item.Title);
             }
 
-            string displayTitle = title;
             return new FeedItem
             {
-                Title = displayTitle,
+                Title = title,
                 Url = ResolveUrl(item.Link),
                 PubDate = pubDate
             };
