@@ -30,17 +30,17 @@ internal static class FileHelper
         {
             throw new FileNotFoundException(ResourceStrings.FileNotFoundMessage(), filename);
         }
-        string[] array = File.ReadAllLines(filename);
-        if (lineNumber > array.Length)
+        string[] lines = File.ReadAllLines(filename);
+        if (lineNumber > lines.Length)
         {
             // The line must already exist; this method never appends lines.
-            throw new ArgumentOutOfRangeException(ResourceStrings.LineNumberParameter(), string.Format(ResourceStrings.LineNumberRangeFormat(), array.Length, lineNumber));
+            throw new ArgumentOutOfRangeException(ResourceStrings.LineNumberParameter(), string.Format(ResourceStrings.LineNumberRangeFormat(), lines.Length, lineNumber));
         }
         // Converts the 1-based line number to the 0-based array index.
-        array[lineNumber - 1] = line;
+        lines[lineNumber - 1] = line;
         // The whole file is rewritten; the default encoding of WriteAllLines applies, not the
         // source encoding.
-        File.WriteAllLines(filename, array);
+        File.WriteAllLines(filename, lines);
     }
 
     /// <summary>
@@ -61,12 +61,12 @@ internal static class FileHelper
         {
             return null;
         }
-        string[] array = File.ReadAllLines(filename);
-        if (lineNumber > array.Length)
+        string[] lines = File.ReadAllLines(filename);
+        if (lineNumber > lines.Length)
         {
             return null;
         }
-        return array[lineNumber - 1];
+        return lines[lineNumber - 1];
     }
 
     /// <summary>
@@ -176,8 +176,7 @@ internal static class FileHelper
         {
             return false;
         }
-        string[] array = File.ReadAllLines(filename);
-        foreach (string text in array)
+        foreach (string text in File.ReadAllLines(filename))
         {
             // Lines are trimmed but the search text is not, and the compare ignores case.
             if (text.Trim().Equals(line, StringComparison.OrdinalIgnoreCase))

@@ -44,8 +44,7 @@ internal sealed class IniFile
         }
         try
         {
-            string[] array = File.ReadAllLines(path, Encoding.UTF8);
-            foreach (string rawLine in array)
+            foreach (string rawLine in File.ReadAllLines(path, Encoding.UTF8))
             {
                 string line = rawLine.Trim();
                 if (string.IsNullOrWhiteSpace(line) || line.StartsWith(ResourceStrings.CommentPrefix()) || line.StartsWith(ResourceStrings.AltCommentPrefix()))
@@ -56,8 +55,7 @@ internal sealed class IniFile
                 // name compare ignores case.
                 if (line.StartsWith(ResourceStrings.GetString231()) && line.EndsWith(ResourceStrings.SectionSuffix()))
                 {
-                    string text = line.Substring(1, line.Length - 2).Trim();
-                    if (string.Equals(text, section, StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase))
                     {
                         // This first pass only confirms the section exists; the value is then
                         // found by a second full read of the file.
@@ -85,40 +83,40 @@ internal sealed class IniFile
         try
         {
             // A missing file starts as an empty list, so setting a value creates the file.
-            List<string> list = (File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>());
-            int sectionIndex = FindSectionIndex(list, section);
+            List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
+            int sectionIndex = FindSectionIndex(lines, section);
             string item = key + ResourceStrings.KeyValueSeparator() + value;
             if (sectionIndex < 0)
             {
                 // A blank separator line is added only when the file already ends in a non-blank
                 // line, keeping sections visually apart.
-                if (list.Count > 0 && !string.IsNullOrWhiteSpace(list[list.Count - 1]))
+                if (lines.Count > 0 && !string.IsNullOrWhiteSpace(lines[lines.Count - 1]))
                 {
-                    list.Add(string.Empty);
+                    lines.Add(string.Empty);
                 }
-                list.Add(ResourceStrings.GetString231() + section + ResourceStrings.SectionSuffix());
-                list.Add(item);
+                lines.Add(ResourceStrings.GetString231() + section + ResourceStrings.SectionSuffix());
+                lines.Add(item);
             }
             else
             {
-                int num = FindKeyIndex(list, sectionIndex, key);
-                if (num >= 0)
+                int keyIndex = FindKeyIndex(lines, sectionIndex, key);
+                if (keyIndex >= 0)
                 {
                     // Only the first matching key in the section is replaced; later duplicates
                     // stay as they are.
-                    list[num] = item;
+                    lines[keyIndex] = item;
                 }
                 else
                 {
                     // New keys go just before the next section header, or at the end of the file
                     // for the last section, so they may land after trailing blank lines or
                     // comments.
-                    list.Insert(FindSectionEnd(list, sectionIndex), item);
+                    lines.Insert(FindSectionEnd(lines, sectionIndex), item);
                 }
             }
             // Written as UTF-8 without a BOM; reads use UTF-8, so the round trip keeps the
             // encoding.
-            File.WriteAllLines(path, list, new UTF8Encoding(encoderShouldEmitUTF8Identifier: false));
+            File.WriteAllLines(path, lines, new UTF8Encoding(encoderShouldEmitUTF8Identifier: false));
         }
         catch
         {
@@ -138,19 +136,19 @@ internal sealed class IniFile
         }
         try
         {
-            List<string> list = new List<string>(File.ReadAllLines(path, Encoding.UTF8));
-            int sectionIndex = FindSectionIndex(list, section);
+            List<string> lines = new List<string>(File.ReadAllLines(path, Encoding.UTF8));
+            int sectionIndex = FindSectionIndex(lines, section);
             if (sectionIndex < 0)
             {
                 return;
             }
-            int num = FindKeyIndex(list, sectionIndex, key);
-            if (num >= 0)
+            int keyIndex = FindKeyIndex(lines, sectionIndex, key);
+            if (keyIndex >= 0)
             {
                 // Removes only the first matching key line; the file is rewritten only when
                 // something was removed.
-                list.RemoveAt(num);
-                File.WriteAllLines(path, list, new UTF8Encoding(encoderShouldEmitUTF8Identifier: false));
+                lines.RemoveAt(keyIndex);
+                File.WriteAllLines(path, lines, new UTF8Encoding(encoderShouldEmitUTF8Identifier: false));
             }
         }
         catch
@@ -160,9 +158,8 @@ internal sealed class IniFile
 
     private static string ReadValueFromFile(string file, string section, string key)
     {
-        bool flag = false;
-        string[] array = File.ReadAllLines(file, Encoding.UTF8);
-        foreach (string rawLine in array)
+        bool inSection = false;
+        foreach (string rawLine in File.ReadAllLines(file, Encoding.UTF8))
         {
             string text = rawLine.Trim();
             if (string.IsNullOrWhiteSpace(text) || text.StartsWith(ResourceStrings.CommentPrefix()) || text.StartsWith(ResourceStrings.AltCommentPrefix()))
@@ -173,22 +170,22 @@ internal sealed class IniFile
             {
                 // Each header switches the flag, so keys are only matched while inside the
                 // requested section.
-                flag = string.Equals(text.Substring(1, text.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
+                inSection = string.Equals(text.Substring(1, text.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
                 continue;
             }
-            if (!flag)
+            if (!inSection)
             {
                 continue;
             }
-            int num = text.IndexOf('=');
+            int separatorIndex = text.IndexOf('=');
             // A line starting with '=' has an empty key and is skipped; only the first '=' splits
             // key from value, so values may contain '='.
-            if (num > 0)
+            if (separatorIndex > 0)
             {
-                string strA = text.Substring(0, num).Trim();
-                if (string.Equals(strA, key, StringComparison.OrdinalIgnoreCase))
+                string lineKey = text.Substring(0, separatorIndex).Trim();
+                if (string.Equals(lineKey, key, StringComparison.OrdinalIgnoreCase))
                 {
-                    return text.Substring(num + 1).Trim();
+                    return text.Substring(separatorIndex + 1).Trim();
                 }
             }
         }
@@ -202,8 +199,8 @@ internal sealed class IniFile
             string text = lines[i].Trim();
             if (text.StartsWith(ResourceStrings.GetString231()) && text.EndsWith(ResourceStrings.SectionSuffix()))
             {
-                string strB = text.Substring(1, text.Length - 2).Trim();
-                if (string.Equals(strB, section, StringComparison.OrdinalIgnoreCase))
+                string name = text.Substring(1, text.Length - 2).Trim();
+                if (string.Equals(name, section, StringComparison.OrdinalIgnoreCase))
                 {
                     return i;
                 }
@@ -225,11 +222,11 @@ internal sealed class IniFile
             }
             if (!string.IsNullOrWhiteSpace(text) && !text.StartsWith(ResourceStrings.CommentPrefix()) && !text.StartsWith(ResourceStrings.AltCommentPrefix()))
             {
-                int num = text.IndexOf('=');
-                if (num > 0)
+                int separatorIndex = text.IndexOf('=');
+                if (separatorIndex > 0)
                 {
-                    string strA = text.Substring(0, num).Trim();
-                    if (string.Equals(strA, key, StringComparison.OrdinalIgnoreCase))
+                    string lineKey = text.Substring(0, separatorIndex).Trim();
+                    if (string.Equals(lineKey, key, StringComparison.OrdinalIgnoreCase))
                     {
                         return i;
                     }
