@@ -304,9 +304,9 @@ namespace App.Licensing
             try
             {
                 // The full path to the binary is the value name looked up under the per-user key.
-                string text = Path.Combine(AppState.BaseDirectory, AppState.BinaryName);
+                string binaryPath = Path.Combine(AppState.BaseDirectory, AppState.BinaryName);
                 using RegistryKey key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString014());
-                string value = (key?.GetValue(text)?.ToString()) ?? string.Empty;
+                string value = (key?.GetValue(binaryPath)?.ToString()) ?? string.Empty;
                 return (value.IndexOf(ResourceStrings.GetString016(), StringComparison.OrdinalIgnoreCase) >= 0) ? ResourceStrings.GetString219() : ResourceStrings.GetString218();
             }
             catch
