@@ -1,6 +1,4 @@
 using System;
-using System.Net.Http;
-using Newtonsoft.Json;
 
 #nullable enable
 namespace App.Licensing

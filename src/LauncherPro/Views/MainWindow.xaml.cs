@@ -59,7 +59,7 @@ namespace LauncherPro.Views
 
             // The TrayIconManager is created and disposed at once; only its constructor and
             // Dispose side effects take place.
-            using (var block = new TrayIconManager())
+            using (new TrayIconManager())
             {
             }
 
